@@ -42,7 +42,7 @@ public class Boggle : MonoBehaviour {
             for (int j = 0; j < board[i].Length; j++)
             {
 
-                char ch = letters[UnityEngine.Random.Range(0, 25)];
+                char ch = letters[UnityEngine.Random.Range(0, letters.Length)];
                 board[i][j] = ch;
                 var temp = GameObject.Instantiate(slot, Vector3.zero, Quaternion.identity, container);
                 temp.GetChild(0).GetComponent<Text>().text = board[i][j].ToString();
@@ -94,10 +94,8 @@ public class Boggle : MonoBehaviour {
         if (j > 0) depthFirstSearch(board, i, j - 1, p, res);
         if (i < board.Length - 1) depthFirstSearch(board, i + 1, j, p, res);
         if (j < board[0].Length - 1) depthFirstSearch(board, i, j + 1, p, res);
-        // The diagonal moves check columns against board.Length, which relies on the board being
-        // square.
-        if (i < board.Length - 1 && j < board.Length - 1) depthFirstSearch(board, i + 1, j + 1, p, res);
-        if (i > 0 && j < board.Length - 1) depthFirstSearch(board, i - 1, j + 1, p, res);
+        if (i < board.Length - 1 && j < board[0].Length - 1) depthFirstSearch(board, i + 1, j + 1, p, res);
+        if (i > 0 && j < board[0].Length - 1) depthFirstSearch(board, i - 1, j + 1, p, res);
         if (i < board.Length - 1 && j > 0) depthFirstSearch(board, i + 1, j - 1, p, res);
         if (i > 0 && j > 0) depthFirstSearch(board, i - 1, j - 1, p, res);
         board[i][j] = c;
