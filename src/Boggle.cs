@@ -27,7 +27,7 @@ public class Boggle : MonoBehaviour {
             Destroy(child.gameObject);
         }
 
-        List<string> arr = dict.Split(new string[] { Environment.NewLine }, StringSplitOptions.None).ToList();
+        List<string> arr = dict.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None).ToList();
         
         for (int k = 0; k < arr.Count; k++)
         {
@@ -107,6 +107,8 @@ public class Boggle : MonoBehaviour {
         var root = new TrieNode();
         foreach (var word in words)
         {
+            // A word with any character outside 'a' through 'z' can't be traced on the board.
+            if (!word.All(c => c >= 'a' && c <= 'z')) continue;
             var p = root;
             foreach (var c in word.ToCharArray())
             {

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -14,7 +13,7 @@ public class BoggleTests
     public void FindWordsTracesNeighboursOnceEach(params string[] rows)
     {
         var board = rows.Select(r => r.ToCharArray()).ToArray();
-        var words = new[] { "abc", "ad", "ae", "ba", "ec", "ce", "bd", "ea", "bab", "dc" };
+        var words = new[] { "abc", "ad", "ae", "ba", "ec", "ce", "bd", "ea", "bab", "dc", "Ab" };
 
         var found = Scene.Build().FindWords(board, words);
 
@@ -26,7 +25,8 @@ public class BoggleTests
     public void RunDealsANewBoardAndListsItsWords()
     {
         var boggle = Scene.Build();
-        boggle.dict = string.Join(Environment.NewLine, "abcdefghijklmnopqrstuvwxyz".Select(c => c + "'"));
+        // CRLF and LF line ends mixed: either may come, whatever the platform's own.
+        boggle.dict = string.Join("\n", "abcdefghijklmnopqrstuvwxyz".Select((c, k) => c + (k % 2 == 0 ? "'\r" : "'")));
         var drawn = new HashSet<string>();
         List<string> tiles = null;
         for (var run = 0; run < 100; run++)
