@@ -42,8 +42,7 @@ public class Boggle : MonoBehaviour {
             for (int j = 0; j < board[i].Length; j++)
             {
 
-                char ch = letters[UnityEngine.Random.Range(0, letters.Length)];
-                board[i][j] = ch;
+                board[i][j] = letters[UnityEngine.Random.Range(0, letters.Length)];
                 var temp = GameObject.Instantiate(slot, Vector3.zero, Quaternion.identity, container);
                 temp.GetChild(0).GetComponent<Text>().text = board[i][j].ToString();
             }
