@@ -43,8 +43,8 @@ public class Boggle : MonoBehaviour {
             {
 
                 board[i][j] = letters[UnityEngine.Random.Range(0, letters.Length)];
-                var temp = GameObject.Instantiate(slot, Vector3.zero, Quaternion.identity, container);
-                temp.GetChild(0).GetComponent<Text>().text = board[i][j].ToString();
+                GameObject.Instantiate(slot, Vector3.zero, Quaternion.identity, container)
+                    .GetChild(0).GetComponent<Text>().text = board[i][j].ToString();
             }
         }
         FindWords(board, words);
