@@ -109,7 +109,7 @@ public class Boggle : MonoBehaviour {
             // A word with any character outside 'a' through 'z' can't be traced on the board.
             if (!word.All(c => c >= 'a' && c <= 'z')) continue;
             var p = root;
-            foreach (var c in word.ToCharArray())
+            foreach (var c in word)
             {
                 // This maps 'a' through 'z' to slots 0 through 25.
                 var i = c - 'a';
